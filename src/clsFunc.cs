@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Text.RegularExpressions;
 
 namespace ChapCuttor
@@ -222,9 +224,34 @@ namespace ChapCuttor
             return strIn;
         }
 
+        [DllImport("opencc")]
+        private static extern IntPtr opencc_open(string strConfig);
+
+        [DllImport("opencc")]
+        private static extern IntPtr opencc_convert_utf8(IntPtr ipOpenCC, byte[] bInput, UIntPtr iLength);
+
+        [DllImport("opencc")]
+        private static extern void opencc_convert_utf8_free(IntPtr ipOutput);
+
+        static IntPtr ipOpenCC = IntPtr.Zero;
+
+        /// <summary>
+        /// Converts traditional characters to simplified ones through OpenCC's t2s.json, opened
+        /// once; OpenCC takes and returns UTF-8.
+        /// </summary>
         public static string ConvertToSimple(string strIn)
         {
-            return strIn;
+            if (ipOpenCC == IntPtr.Zero)
+                ipOpenCC = opencc_open("t2s.json");
+            byte[] bInput = Encoding.UTF8.GetBytes(strIn);
+            IntPtr ipOutput = opencc_convert_utf8(ipOpenCC, bInput, (UIntPtr)bInput.Length);
+            int iLength = 0;
+            while (Marshal.ReadByte(ipOutput, iLength) != 0)
+                iLength++;
+            byte[] bOutput = new byte[iLength];
+            Marshal.Copy(ipOutput, bOutput, 0, iLength);
+            opencc_convert_utf8_free(ipOutput);
+            return Encoding.UTF8.GetString(bOutput);
         }
 
     }
