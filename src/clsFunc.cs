@@ -13,7 +13,7 @@ namespace ChapCuttor
         private const string STR_NumN = @"１２３４５６７８９";
         private const string STR_NumF = "壹贰叁肆伍陆柒捌玖";
         private const string STR_Num = "一二三四五六七八九";
-        private const string STR_Zero = "零○Ｏ";
+        private const string STR_Zero = "零○Ｏ０";
 
         static string[] sFilters;
         static Regex rg;

@@ -831,7 +831,7 @@ namespace ChapCuttor
                     }
                     if (bSaveable)
                     {
-                        StreamWriter objWriter = new StreamWriter(strDir);
+                        StreamWriter objWriter = new StreamWriter(strDir, false, Encoding.GetEncoding("gb2312"));
                         // Text before the first kept heading goes to Index.txt, line by line,
                         // through the same filter and blank-line rule as the chapters.
                         for (int i = 0; i < iLineNum[0]; i++)
@@ -889,10 +889,12 @@ namespace ChapCuttor
                             int iDirNums = (FileID - 1) / iFilesInDir;
                             strTmpPath = strSaveDir + (iDirNums * iFilesInDir + 1).ToString("d3") + "-";
                             int iDirLst = (iDirNums + 1) * iFilesInDir;
-                            // Clamps the upper bound to the number of selected chapters so the
-                            // last folder name does not overshoot.
-                            if (iDirLst > iLineNum.Length - 1)
-                                iDirLst = iLineNum.Length - 1;
+                            // Clamps the upper bound to the number of output files, one for each
+                            // iChapsInFile selected chapters, so the last folder name does not
+                            // overshoot.
+                            int iFiles = (iLineNum.Length - 2) / iChapsInFile + 1;
+                            if (iDirLst > iFiles)
+                                iDirLst = iFiles;
                             strTmpPath += iDirLst.ToString("d3") + "(" + iChapter[i].ToString("d3") + "+)\\";
                             if (!Directory.Exists(strTmpPath))
                                 Directory.CreateDirectory(strTmpPath);
