@@ -937,6 +937,8 @@ namespace ChapCuttor
                                     }
                                 }
                             }
+                            else if (bYesToAll)
+                                File.Delete(strDir);
                     }
                     // Opened for append even when bSaveable is false, so a declined overwrite
                     // still leaves the existing file in place untouched; the lines for that range
