@@ -76,7 +76,7 @@ namespace ChapCuttor
             this.MinimizeBox = false;
             this.Name = "frmInput";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -123,7 +123,7 @@ namespace ChapCuttor
             this.MinimizeBox = false;
             this.Name = "frmYesAllNo";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "文件已存在";
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -141,7 +141,7 @@ namespace ChapCuttor
 
         /// <summary>
         /// iLeft and iTop place the window on the screen; zero for both, as Output passes,
-        /// leaves it centred on the main window.
+        /// leaves it centred on the screen.
         /// </summary>
         public static string Show(string strFile, int iLeft, int iTop)
         {
