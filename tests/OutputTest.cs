@@ -35,11 +35,9 @@ namespace ChapCuttor.Tests
             string dir = Harness.NewDir();
             string strFile = Harness.WriteText(dir, "book.txt", "书名 广告", "", "第一章 开始", "正文一广告", "   ",
                 "第二章 继续", "正文二", "第三章 结束", "正文三");
-            string strOut = Path.Combine(dir, "out");
-            Directory.CreateDirectory(strOut);
             Harness.OnUiThread(() =>
             {
-                frmMain main = OpenAnalyzed(strFile, strOut);
+                frmMain main = OpenAnalyzed(strFile, dir);
                 Harness.Set(main, "iChapsInFile", 2);
                 Harness.Set(main, "iFilesInDir", 1);
                 Harness.Set(main, "strOutFile", "%id%-%chap%_%title%");
@@ -50,7 +48,7 @@ namespace ChapCuttor.Tests
                 }
                 main.Close();
             });
-            string strBook = Path.Combine(strOut, "book");
+            string strBook = Path.Combine(dir, "book");
             Assert.Equal(new[] { "书名 " }, Read(strBook, "Index.txt"));
             Assert.Equal(new[] { "第一章 开始", "正文一", "第二章 继续", "正文二" }, Read(strBook, "001-001(001+)", "001-001_开始.txt"));
             Assert.Equal(new[] { "第三章 结束", "正文三" }, Read(strBook, "002-002(003+)", "002-003_结束.txt"));
