@@ -22,6 +22,11 @@ namespace ChapCuttor.Tests
                 .Select(o => (o.Checked ? "+" : "") + o.Text + "|" + o.SubItems[1].Text + "|" + o.SubItems[2].Text).ToArray();
         }
 
+        private static string Ids(frmMain main)
+        {
+            return string.Join(" ", Rows(main).Select(s => s.Split('|')[0]));
+        }
+
         private static string Book()
         {
             // Headings at lines 1, 3, 10 and 17: the one at line 3 is within 5 lines of line 1.
@@ -128,12 +133,12 @@ namespace ChapCuttor.Tests
                 Harness.Click(main, "btnSelAll_Click");
                 Assert.Equal(Color.FromKnownColor(KnownColor.Window), lvwTitles.Items[1].BackColor);
                 Harness.Click(main, "btnOrder_Click");
-                Assert.Equal("+1 +2 +3 +4", string.Join(" ", Rows(main).Select(s => s.Split('|')[0])));
+                Assert.Equal("+1 +2 +3 +4", Ids(main));
                 lvwTitles.Items[3].Checked = false;
                 Harness.Click(main, "mnuO_Order_Click");
-                Assert.Equal("+1 +2 +3 -", string.Join(" ", Rows(main).Select(s => s.Split('|')[0])));
+                Assert.Equal("+1 +2 +3 -", Ids(main));
                 Harness.Click(main, "btnSelUndo_Click");
-                Assert.Equal("+1 - +2 +3", string.Join(" ", Rows(main).Select(s => s.Split('|')[0])));
+                Assert.Equal("+1 - +2 +3", Ids(main));
 
                 lvwTitles.Items[0].Selected = true;
                 lvwTitles.Items[2].Selected = true;
