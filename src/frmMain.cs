@@ -869,8 +869,13 @@ namespace ChapCuttor
                     prgDone.Value = i;
                     // Lets the window repaint and update progress during a long save. This also
                     // lets the user close the form, which FormClosing guards against while in the
-                    // Working state.
+                    // Working state; once the form is closed the save stops and the program ends.
                     System.Windows.Forms.Application.DoEvents();
+                    if (this.IsDisposed)
+                    {
+                        objReader.Close();
+                        Environment.Exit(0);
+                    }
                     // A new output file starts every iChapsInFile chapters; in between, strDir
                     // keeps the previous path and the writer below opens it in append mode, so
                     // consecutive chapters land in the same file. With iChapsInFile = 3, chapters

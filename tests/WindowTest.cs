@@ -1,7 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -156,6 +158,7 @@ namespace ChapCuttor.Tests
         public void CloseAboutTrayAndExitDoWhatTheirMenusSay()
         {
             string strFile = Book();
+            string strBook = Path.Combine(Path.GetDirectoryName(strFile), "book");
             Harness.OnUiThread(() =>
             {
                 frmMain main = Harness.StartFresh();
@@ -178,21 +181,75 @@ namespace ChapCuttor.Tests
                 Harness.Click(main, "conMnuM_ShowMain_Click");
                 Assert.True(main.Visible);
 
-                // While output runs the program is Working, and Exit asks before it closes.
-                Harness.Call(main, "ChangeBtnEnabled", 0);
-                using (Boxes boxes = new Boxes(Boxes.Answer(DialogResult.No), Boxes.Answer(DialogResult.No)))
+                // Exit, queued so that it runs inside the output loop, asks first; No, once for
+                // Close and once for Application.Exit, lets the output finish.
+                Directory.CreateDirectory(strBook);
+                Harness.Set(main, "strOutPath", Path.GetDirectoryName(strFile));
+                Harness.Open(main, strFile);
+                Harness.Click(main, "btnAnalyze_Click");
+                main.BeginInvoke((Action)(() => Harness.Click(main, "btnExit_Click")));
+                using (Boxes boxes = new Boxes(Boxes.Answer(DialogResult.No), Boxes.Answer(DialogResult.No), Ok))
                 {
-                    Harness.Click(main, "btnExit_Click");
-                    Assert.Equal("退出", boxes.Captions[0]);
+                    Harness.Click(main, "btnSaveOut_Click");
+                    Assert.Equal(new[] { "退出", "退出", "输出完毕" }, boxes.Captions);
                     Assert.True(main.Visible);
                 }
-                using (Boxes boxes = new Boxes(Boxes.Answer(DialogResult.Yes)))
+                using (Boxes boxes = new Boxes())
                 {
                     Harness.Click(main, "conMnuM_Exit_Click");
-                    Assert.Equal(new[] { "退出" }, boxes.Captions);
+                    Assert.Empty(boxes.Captions);
                     Assert.True(main.IsDisposed);
                 }
             });
+            Assert.Equal(5, Directory.GetFiles(strBook, "*", SearchOption.AllDirectories).Length);
+        }
+
+        [Fact]
+        public void YesToExitDuringOutputStopsItAndEndsTheProgram()
+        {
+            string dir = Harness.NewDir();
+            string strFile = Harness.WriteText(dir, "book.txt",
+                Enumerable.Range(1, 200).SelectMany(i => new[] { "第" + i + "章 题", "文" }).ToArray());
+            string strBook = Directory.CreateDirectory(Path.Combine(dir, "book")).FullName;
+            ProcessStartInfo info = new ProcessStartInfo(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath,
+                "\"" + strFile + "\" \"" + dir + "\"");
+            info.UseShellExecute = false;
+            // Its own output, not the test host's: with that one, Mono ends it with code 1.
+            info.RedirectStandardOutput = true;
+            using (Process child = Process.Start(info))
+            {
+                bool bEnded = child.WaitForExit(30000);
+                if (!bEnded)
+                    child.Kill();
+                Assert.True(bEnded, "the program is still running");
+                Assert.True(child.ExitCode == 0, child.StandardOutput.ReadToEnd());
+            }
+            Assert.Empty(Directory.GetFileSystemEntries(strBook));
+        }
+
+        /// <summary>
+        /// The program as YesToExitDuringOutputStopsItAndEndsTheProgram runs it in its own
+        /// process: started as Main starts it, args[0] opened and analyzed, output into args[1]
+        /// with Exit queued inside the output loop, the rebuilt options and the exit question
+        /// answered OK and Yes.
+        /// </summary>
+        [STAThread]
+        private static void Main(string[] args)
+        {
+            File.Delete(Harness.ConfigFile);
+            frmMain main = new frmMain();
+            main.Shown += (s, e) => main.BeginInvoke((Action)(() =>
+            {
+                Harness.Set(main, "strOutPath", args[1]);
+                Harness.Open(main, args[0]);
+                Harness.Click(main, "btnAnalyze_Click");
+                main.BeginInvoke((Action)(() => Harness.Click(main, "btnExit_Click")));
+                Harness.Click(main, "btnSaveOut_Click");
+            }));
+            using (new Boxes(Ok, Boxes.Answer(DialogResult.Yes)))
+            {
+                Application.Run(main);
+            }
         }
     }
 }
