@@ -158,7 +158,8 @@ namespace ChapCuttor.Tests
         public void CloseAboutTrayAndExitDoWhatTheirMenusSay()
         {
             string strFile = Book();
-            string strBook = Path.Combine(Path.GetDirectoryName(strFile), "book");
+            string dir = Path.GetDirectoryName(strFile);
+            string strBook = Path.Combine(dir, "book");
             Harness.OnUiThread(() =>
             {
                 frmMain main = Harness.StartFresh();
@@ -184,7 +185,7 @@ namespace ChapCuttor.Tests
                 // Exit, queued so that it runs inside the output loop, asks first; No, once for
                 // Close and once for Application.Exit, lets the output finish.
                 Directory.CreateDirectory(strBook);
-                Harness.Set(main, "strOutPath", Path.GetDirectoryName(strFile));
+                Harness.Set(main, "strOutPath", dir);
                 Harness.Open(main, strFile);
                 Harness.Click(main, "btnAnalyze_Click");
                 main.BeginInvoke((Action)(() => Harness.Click(main, "btnExit_Click")));
