@@ -584,9 +584,9 @@ namespace ChapCuttor
             {
                 strOutPaths += cmbOutPath.Items[i] + "\n";
             }
-            // An empty list leaves just "\n". The current text is then forced to "(default)" so
-            // GetOutPath is never blank in that case.
-            if (strOutPaths == "\n")
+            // An empty list leaves just "\n". The current text is then forced to "(default)", as
+            // it is when the text is blank, so GetOutPath is never blank.
+            if (strOutPaths == "\n" || cmbOutPath.Text.Length == 0)
             {
                 cmbOutPath.Text = "(default)";
             }
@@ -597,10 +597,10 @@ namespace ChapCuttor
             {
                 strOutFiles += cmbOutFile.Items[i] + "\n";
             }
-            if (strOutFiles == "\n")
+            if (strOutFiles == "\n" || cmbOutFile.Text.Length == 0)
             {
-                // This mirrors the output-path rule: with no saved formats the file format falls
-                // back to "%chap%-%title%".
+                // This mirrors the output-path rule: with no saved formats, or a blank one, the
+                // file format falls back to "%chap%-%title%".
                 cmbOutFile.Text = "%chap%-%title%";
             }
             strOutFile = cmbOutFile.Text;
@@ -620,15 +620,15 @@ namespace ChapCuttor
             bSetInvalidLine = chkInvalidTitle.Checked;
             iInvalidLine = (int)numInvalidTitle.Value;
 
-            // If the typed text matches no item, this records Items.Count, one past the last
-            // index, rather than -1.
+            // Typed text that matches an item records that item's index. Other typed text records
+            // Items.Count, the index it takes when frmMain appends it to the list.
             if (cmbOutPath.SelectedIndex < 0)
-                iPathDefaultSelect = cmbOutPath.Items.Count;
+                iPathDefaultSelect = cmbOutPath.Items.Contains(cmbOutPath.Text) ? cmbOutPath.Items.IndexOf(cmbOutPath.Text) : cmbOutPath.Items.Count;
             else
                 iPathDefaultSelect = cmbOutPath.SelectedIndex;
 
             if (cmbOutFile.SelectedIndex < 0)
-                iFileDefaultSelect = cmbOutFile.Items.Count;
+                iFileDefaultSelect = cmbOutFile.Items.Contains(cmbOutFile.Text) ? cmbOutFile.Items.IndexOf(cmbOutFile.Text) : cmbOutFile.Items.Count;
             else
                 iFileDefaultSelect = cmbOutFile.SelectedIndex;
 

@@ -69,5 +69,38 @@ namespace ChapCuttor.Tests
             Assert.Equal(strOutDir + "|%id%_%title%|(新过滤),广告,等等,水印", strShown);
             Assert.Contains("<path3>" + strOutDir + "</path3>", File.ReadAllText(Harness.ConfigFile, Harness.Gb2312));
         }
+
+        [Fact]
+        public void APathTypedAsInTheListOrABlankFormatOpensTheOptionsAgain()
+        {
+            string strShown = null;
+            Harness.OnUiThread(() =>
+            {
+                frmMain main = Harness.StartFresh();
+                using (new Boxes(f =>
+                {
+                    // As typing leaves them under Mono: no item selected, the path list's own entry
+                    // in the edit box, and a blank format.
+                    ComboBox cmbOutPath = Harness.Get<ComboBox>(f, "cmbOutPath");
+                    cmbOutPath.SelectedIndex = -1;
+                    Harness.Get<TextBox>(cmbOutPath, "textbox_ctrl").Text = "D:\\EBook";
+                    Harness.Get<ComboBox>(f, "cmbOutFile").SelectedIndex = -1;
+                    Boxes.Press("btnOK")(f);
+                }))
+                {
+                    Harness.Click(main, "btnOption_Click");
+                }
+                using (new Boxes(f =>
+                {
+                    strShown = Harness.Get<ComboBox>(f, "cmbOutPath").Text + "|" + Harness.Get<ComboBox>(f, "cmbOutFile").Text;
+                    f.Close();
+                }))
+                {
+                    Harness.Click(main, "btnOption_Click");
+                }
+                main.Close();
+            });
+            Assert.Equal("D:\\EBook|%chap%-%title%", strShown);
+        }
     }
 }
