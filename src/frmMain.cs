@@ -399,6 +399,7 @@ namespace ChapCuttor
                 objReader = new StreamReader(strOpenFile, Encoding.GetEncoding("gb2312"));
                 iFileLines = 0;
                 while (objReader.ReadLine() != null) { iFileLines++; };
+                objReader.Close();
                 ChangeBtnEnabled(ControlEnabled.Opened);
             }
             catch (System.Exception e)
@@ -691,6 +692,7 @@ namespace ChapCuttor
                     }
                     iReadLine++;
                 }
+                objReader.Close();
                 if (iMatchNum > 0)
                     ChangeBtnEnabled(ControlEnabled.Analyzed);
                 else
