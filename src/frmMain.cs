@@ -759,7 +759,7 @@ namespace ChapCuttor
             ChangeBtnEnabled(ControlEnabled.Working);
             string strSaveDir = "";
             {
-                string strTitleDir = "";
+                string strLine = "";
                 // "(default)" is the placeholder entry in the path list that means the
                 // executable's own folder.
                 if (strOutPath == "(default)")
@@ -785,8 +785,8 @@ namespace ChapCuttor
                 }
                 StreamReader objReader = new StreamReader(strOpenFile, Encoding.GetEncoding("gb2312"));
                 clsFunc.SetFilters(strFilters);
-                string strDir = "";
-                string strTmp;
+                string strSaveFile = "";
+                string strAnswer;
                 // Once the user picks "all", later existing files are overwritten without asking
                 // again.
                 bool bYesToAll = false;
@@ -795,20 +795,20 @@ namespace ChapCuttor
                 // 保存目录
                 if (iLineNum[0] != 0)
                 {
-                    strDir = strSaveDir + "Index.txt";
+                    strSaveFile = strSaveDir + "Index.txt";
                     bSaveable = true;
-                    if (File.Exists(strDir) && !bYesToAll)
+                    if (File.Exists(strSaveFile) && !bYesToAll)
                     {
                         // The returned string is either one of the :All/:No/:Yes/:Cancel markers
                         // or a replacement path chosen by the user.
-                        strTmp = frmYesAllNo.Show(strDir, 0, 0);
-                        if (strTmp == ":All")
+                        strAnswer = frmYesAllNo.Show(strSaveFile, 0, 0);
+                        if (strAnswer == ":All")
                             bYesToAll = true;
-                        else if (strTmp == ":No")
+                        else if (strAnswer == ":No")
                             bSaveable = false;
-                        else if (strTmp == ":Yes")
+                        else if (strAnswer == ":Yes")
                         { }
-                        else if (strTmp == ":Cancel")
+                        else if (strAnswer == ":Cancel")
                         {
                             objReader.Close();
                             staStateText.Text = "用户取消操作...";
@@ -816,13 +816,13 @@ namespace ChapCuttor
                             return;
                         }
                         else
-                            strDir = strTmp;
+                            strSaveFile = strAnswer;
 
                         if (bSaveable)
                         {
                             try
                             {
-                                File.Delete(strDir);
+                                File.Delete(strSaveFile);
                             }
                             catch (Exception exp)
                             {
@@ -833,16 +833,16 @@ namespace ChapCuttor
                     }
                     if (bSaveable)
                     {
-                        StreamWriter objWriter = new StreamWriter(strDir, false, Encoding.GetEncoding("gb2312"));
+                        StreamWriter objWriter = new StreamWriter(strSaveFile, false, Encoding.GetEncoding("gb2312"));
                         // Text before the first kept heading goes to Index.txt, line by line,
                         // through the same filter and blank-line rule as the chapters.
                         for (int i = 0; i < iLineNum[0]; i++)
                         {
-                            strTitleDir = objReader.ReadLine();
-                            strTitleDir = clsFunc.FilterString(strTitleDir, strFilters);
-                            if (!bDelSpaceLine || (bDelSpaceLine &&!clsFunc.IsSpaceLine(strTitleDir)))
+                            strLine = objReader.ReadLine();
+                            strLine = clsFunc.FilterString(strLine, strFilters);
+                            if (!bDelSpaceLine || (bDelSpaceLine &&!clsFunc.IsSpaceLine(strLine)))
                             {
-                                objWriter.WriteLine(strTitleDir);
+                                objWriter.WriteLine(strLine);
                             }
                         }
                         objWriter.Close();
@@ -878,7 +878,7 @@ namespace ChapCuttor
                         objReader.Close();
                         Environment.Exit(0);
                     }
-                    // A new output file starts every iChapsInFile chapters; in between, strDir
+                    // A new output file starts every iChapsInFile chapters; in between, strSaveFile
                     // keeps the previous path and the writer below opens it in append mode, so
                     // consecutive chapters land in the same file. With iChapsInFile = 3, chapters
                     // 0–2 share file 1 and chapters 3–5 share file 2.
@@ -906,23 +906,23 @@ namespace ChapCuttor
                             if (!Directory.Exists(strTmpPath))
                                 Directory.CreateDirectory(strTmpPath);
                         }
-                        strDir = strTmpPath + strOutBuff;
+                        strSaveFile = strTmpPath + strOutBuff;
                         bSaveable = true;
-                            if (File.Exists(strDir) && !bYesToAll)
+                            if (File.Exists(strSaveFile) && !bYesToAll)
                             {
-                                strTmp = frmYesAllNo.Show(strDir, 0, 0);
+                                strAnswer = frmYesAllNo.Show(strSaveFile, 0, 0);
 
-                                if (strTmp == ":All")
+                                if (strAnswer == ":All")
                                 {
                                     bYesToAll = true;
                                 }
-                                else if (strTmp == ":No")
+                                else if (strAnswer == ":No")
                                 {
                                     bSaveable = false;
                                 }
-                                else if (strTmp == ":Yes")
+                                else if (strAnswer == ":Yes")
                                 {}
-                                else if (strTmp == ":Cancel")
+                                else if (strAnswer == ":Cancel")
                                 {
                                     objReader.Close();
                                     staStateText.Text = "用户取消操作...";
@@ -930,12 +930,12 @@ namespace ChapCuttor
                                     return;
                                 }
                                 else
-                                    strDir = strTmp;
+                                    strSaveFile = strAnswer;
                                 if (bSaveable)
                                 {
                                     try
                                     {
-                                        File.Delete(strDir);
+                                        File.Delete(strSaveFile);
                                     }
                                     catch (Exception exp)
                                     {
@@ -945,24 +945,24 @@ namespace ChapCuttor
                                 }
                             }
                             else if (bYesToAll)
-                                File.Delete(strDir);
+                                File.Delete(strSaveFile);
                     }
                     // Opened for append even when bSaveable is false, so a declined overwrite
                     // still leaves the existing file in place untouched; the lines for that range
                     // are read and dropped below to keep the reader aligned.
-                    StreamWriter objWriter = new StreamWriter(strDir, true, Encoding.GetEncoding("gb2312"));
+                    StreamWriter objWriter = new StreamWriter(strSaveFile, true, Encoding.GetEncoding("gb2312"));
                     if (bSaveable)
                     {
                         for (int j = iLineNum[i]; j < iLineNum[i + 1]; j++)
                             {
-                                strTitleDir = objReader.ReadLine();
-                                strTitleDir = clsFunc.FilterString(strTitleDir, strFilters);
+                                strLine = objReader.ReadLine();
+                                strLine = clsFunc.FilterString(strLine, strFilters);
 
-                                if (!bDelSpaceLine || (bDelSpaceLine && !clsFunc.IsSpaceLine(strTitleDir)))
+                                if (!bDelSpaceLine || (bDelSpaceLine && !clsFunc.IsSpaceLine(strLine)))
                                 {
                                     if (bConvertToSimple)
-                                        strTitleDir = clsFunc.ConvertToSimple(strTitleDir);
-                                    objWriter.WriteLine(strTitleDir);
+                                        strLine = clsFunc.ConvertToSimple(strLine);
+                                    objWriter.WriteLine(strLine);
                                 }
                             }
                     }
