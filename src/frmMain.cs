@@ -611,10 +611,10 @@ namespace ChapCuttor
         private void lstTitles_DragEnter(object sender, DragEventArgs e)
         {
             Array aryDrops = (Array)e.Data.GetData(DataFormats.FileDrop);
-            string aaa = (aryDrops == null || aryDrops.Length == 0) ? "" : (string)aryDrops.GetValue(0);
+            string strDropFile = (aryDrops == null || aryDrops.Length == 0) ? "" : (string)aryDrops.GetValue(0);
             // Only a first dropped path ending in lower-case ".txt" is accepted; DragDrop relies
             // on this check and reads element 0 without checking it.
-            if (aaa.Length >= 4 && aaa.Substring(aaa.Length - 4) == ".txt")
+            if (strDropFile.Length >= 4 && strDropFile.Substring(strDropFile.Length - 4) == ".txt")
                 e.Effect = DragDropEffects.Copy;
             else
                 e.Effect = DragDropEffects.None;
@@ -1018,13 +1018,13 @@ namespace ChapCuttor
         /// </summary>
         private void mnuO_Order_Click(object sender, EventArgs e)
         {
-            int count2 = 0;
+            int iOrder = 0;
             for (int i = 0; i < lvwTitles.Items.Count; i++)
             {
                 if (lvwTitles.Items[i].Checked)
                 {
-                    count2++;
-                    lvwTitles.Items[i].Text = count2.ToString();
+                    iOrder++;
+                    lvwTitles.Items[i].Text = iOrder.ToString();
                 }
                 else
                 {
