@@ -56,7 +56,7 @@ namespace ChapCuttor
         private string strXMLOptionFile;
         private ArrayList alCheckedItems;
         private ControlEnabled ceMyState;
-        private string strWindowText = "章节分割器 ChapCuttor - v1.0 [示例作者]";
+        private string strWindowText = CHC_FormText;
 
         #region 选项定义
 
