@@ -125,8 +125,7 @@ namespace ChapCuttor
             {
                 // The pattern passed to SetRegex must define a group named "TitleText"; an absent
                 // group gives an empty string.
-                string s = m[0].Groups["TitleText"].Value;
-                return s;
+                return m[0].Groups["TitleText"].Value;
             }
             catch (Exception error)
             {
@@ -144,8 +143,7 @@ namespace ChapCuttor
             {
                 // The pattern must also define a group named "Chaptor" for the chapter number.
                 string strChaptor = m[0].Groups["Chaptor"].Value;
-                int chap = ConvertToChaptor(strChaptor);
-                return chap;
+                return ConvertToChaptor(strChaptor);
             }
             catch (Exception error)
             {

@@ -392,8 +392,7 @@ namespace ChapCuttor
                 fnFile = new FileInfo(strOpenFile);
                 // The cast to int limits the recorded length to files under 2 GB.
                 iFileLength = (int)fnFile.Length;
-                string strFileName = fnFile.Name;
-                this.Text = strWindowText + " - " + strFileName;
+                this.Text = strWindowText + " - " + fnFile.Name;
                 // Source text is read as GB2312 here and in every later pass; output files are
                 // written in the same encoding.
                 objReader = new StreamReader(strOpenFile, Encoding.GetEncoding("gb2312"));
@@ -872,7 +871,7 @@ namespace ChapCuttor
                     // Lets the window repaint and update progress during a long save. This also
                     // lets the user close the form, which FormClosing guards against while in the
                     // Working state; once the form is closed the save stops and the program ends.
-                    System.Windows.Forms.Application.DoEvents();
+                    Application.DoEvents();
                     if (this.IsDisposed)
                     {
                         objReader.Close();
@@ -1066,8 +1065,7 @@ namespace ChapCuttor
             // once.
             if (ceMyState == ControlEnabled.Working)
             {
-                DialogResult dr = MessageBox.Show(this, "还在工作中，要退出吗？", "退出", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (dr == DialogResult.No)
+                if (MessageBox.Show(this, "还在工作中，要退出吗？", "退出", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     e.Cancel = true;
                     return;

@@ -749,7 +749,7 @@ namespace ChapCuttor
             foreach (string str in cmbOutPath.Items)
             {
                 // Duplicates are compared with exact, case-sensitive string equality.
-                if (path == str.ToString())
+                if (path == str)
                 {
                     MessageBox.Show(this, "已经有过此输出路径了!", "输出路径", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -844,8 +844,7 @@ namespace ChapCuttor
         {
             // The browser always opens at the executable's folder, not at the current output path.
             diaFolderBrowser.SelectedPath = Path.GetDirectoryName(Application.ExecutablePath);
-            DialogResult res = diaFolderBrowser.ShowDialog(this);
-            if (res == DialogResult.OK)
+            if (diaFolderBrowser.ShowDialog(this) == DialogResult.OK)
             {
                 // The chosen folder is added and selected. Selecting it raises TextChanged, which
                 // enables Apply.
@@ -861,7 +860,7 @@ namespace ChapCuttor
                 return;
             foreach (string str in cmbOutFile.Items)
             {
-                if (path == str.ToString())
+                if (path == str)
                 {
                     MessageBox.Show(this, "已经有过此文件格式了!", "输出文件格式", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
