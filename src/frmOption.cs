@@ -784,18 +784,18 @@ namespace ChapCuttor
 
         private void btnFilterAdd_Click(object sender, EventArgs e)
         {
-            string path = frmInput.Show("添加过滤字符串", "请输入过滤字符串\n如：过滤字符串", "过滤字符串");
-            if (path.Length == 0)
+            string filter = frmInput.Show("添加过滤字符串", "请输入过滤字符串\n如：过滤字符串", "过滤字符串");
+            if (filter.Length == 0)
                 return;
             foreach (string str in lstTextFilter.Items)
             {
-                if (path == str)
+                if (filter == str)
                 {
                     MessageBox.Show(this, "已经有过此过滤字符串了!", "过滤字符串", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
             }
-            lstTextFilter.Items.Add(path);
+            lstTextFilter.Items.Add(filter);
             // The list box has no change handler, so Apply is enabled here by hand. The combo
             // boxes get it through TextChanged when their selection moves.
             btnApply.Enabled = true;
@@ -855,18 +855,18 @@ namespace ChapCuttor
 
         private void btnFileAdd_Click(object sender, EventArgs e)
         {
-            string path = frmInput.Show("添加输出文件格式", "请输入文件格式\n如：%chap%-%title%", "%chap%-%title%");
-            if (path.Length == 0)
+            string file = frmInput.Show("添加输出文件格式", "请输入文件格式\n如：%chap%-%title%", "%chap%-%title%");
+            if (file.Length == 0)
                 return;
             foreach (string str in cmbOutFile.Items)
             {
-                if (path == str)
+                if (file == str)
                 {
                     MessageBox.Show(this, "已经有过此文件格式了!", "输出文件格式", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
             }
-            cmbOutFile.Items.Add(path);
+            cmbOutFile.Items.Add(file);
             cmbOutFile.SelectedIndex = cmbOutFile.Items.Count - 1;
         }
 
