@@ -26,8 +26,8 @@ namespace ChapCuttor
 
         
         /// <summary>
-        /// Turns a numeral into an int. Digits are mapped by their position rather than by value,
-        /// so "一百二十三" becomes "1" "100" order-free pieces: 一百二十三 -&gt; 1百2十3 -&gt; "123" -&gt; 123.
+        /// Turns a numeral into an int. Each numeral becomes the digit of its place in the digit
+        /// strings and the unit signs are dropped: 一百二十三 -&gt; 1百2十3 -&gt; "123" -&gt; 123.
         /// </summary>
         private static int ConvertToChaptor(string s)
         {
